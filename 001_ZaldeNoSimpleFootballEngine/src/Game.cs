@@ -465,7 +465,7 @@ namespace ZaldeNo.SimpleFootball.Engine
                 var roll = Utilities.Random.Next(0, touchdownRate + goodRate + play.AverageRate + noGainRate + badRate + turnoverRate);
                 var debug = string.Format(" - O{0} B{1} N{2} A{3} G{4} D{5} = {6}/{7}/{8}", turnoverRate, badRate, noGainRate, play.AverageRate, goodRate, touchdownRate, rating, roll, touchdownRate + goodRate + play.AverageRate + noGainRate + badRate + turnoverRate);
 
-                if (roll <= turnoverRate)
+                if (roll < turnoverRate)
                 {
                     var newYardLine = YardLine;
 
@@ -507,21 +507,21 @@ namespace ZaldeNo.SimpleFootball.Engine
                 else
                 {
                     int yards;
-                    if (roll <= turnoverRate + badRate)
+                    if (roll < turnoverRate + badRate)
                     {
                         // The +1 makes the range's high end reachable, because Next excludes its
                         // upper bound.
                         yards = Utilities.Random.Next(play.BadRangeLow, play.BadRangeHigh + 1);
                     }
-                    else if (roll <= turnoverRate + badRate + noGainRate)
+                    else if (roll < turnoverRate + badRate + noGainRate)
                     {
                         yards = 0;
                     }
-                    else if (roll <= turnoverRate + badRate + noGainRate + play.AverageRate)
+                    else if (roll < turnoverRate + badRate + noGainRate + play.AverageRate)
                     {
                         yards = Utilities.Random.Next(play.AverageRangeLow, play.AverageRangeHigh + 1);
                     }
-                    else if (roll <= turnoverRate + badRate + noGainRate + play.AverageRate + goodRate)
+                    else if (roll < turnoverRate + badRate + noGainRate + play.AverageRate + goodRate)
                     {
                         yards = Utilities.Random.Next(play.GoodRangeLow, play.GoodRangeHigh + 1);
                     }
