@@ -10,6 +10,12 @@ namespace ZaldeNo.SimpleFootball.Example {
     /// saved one as MainPage resumes it, then one home team play a line as MainPage runs them.
     /// </summary>
     public static class Program {
+        /// <summary>
+        /// There is no marketplace here, so the example runs as the app does before a purchase:
+        /// in trial mode, behind the trial checks of NewGamePage and MainPage.
+        /// </summary>
+        private const bool InTrialMode = true;
+
         public static int Main(String[] args) {
             if (args.Length > 0) {
                 Team homeTeam = Game.Teams.FirstOrDefault(item => item.Name == args[0]);
@@ -18,7 +24,12 @@ namespace ZaldeNo.SimpleFootball.Example {
                     Console.WriteLine("Unknown team. The teams are: {0}", String.Join(", ", Game.Teams));
                     return 1;
                 }
-                Game.Reset(awayTeam, homeTeam, args.Length > 2 && args[2] == "limited");
+                bool useLimitedPlaybook = args.Length > 2 && args[2] == "limited";
+                if (InTrialMode && (homeTeam.Name != "Gladiators" || awayTeam.Name != "Clowns" || !useLimitedPlaybook)) {
+                    Console.WriteLine("In Trial mode you may only play as the Gladiators against the Clowns with the Limited Playbook.");
+                    return 1;
+                }
+                Game.Reset(awayTeam, homeTeam, useLimitedPlaybook);
             } else if (Game.Current == null) {
                 Console.WriteLine("There is no saved game. Start one with: \"<home team>\" \"<away team>\" [limited]");
                 return 1;
@@ -27,6 +38,10 @@ namespace ZaldeNo.SimpleFootball.Example {
             Console.WriteLine(Game.Current);
             while (!Game.Current.IsOver) {
                 Game game = Game.Current;
+                if (InTrialMode && game.SecondsLeft < 600) {
+                    Console.WriteLine("You may only play 5 minutes of the first quarter in Trial mode.");
+                    break;
+                }
                 if (game.OffenseTeam == game.HomeTeam) {
                     Console.WriteLine("OFFENSE - your play:");
                     game.PendingOffensivePlay = ReadPlay(game.HomeTeam.OffensivePlays, item => item.Guidance);
