@@ -31,6 +31,6 @@ namespace System.Windows.Media {
             this.Color = color;
         }
 
-        public Color Color { get; set; }
+        public Color Color { get; private set; }
     }
 }
