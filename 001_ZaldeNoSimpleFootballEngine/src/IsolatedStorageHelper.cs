@@ -46,10 +46,10 @@ namespace ZaldeNo.SimpleFootball.Engine {
         }
 
         /// <summary>
-        /// Only storage is cleared; a cached value stays returned by GetObject until the app
-        /// restarts.
+        /// Clears both storage and the cache, so GetObject no longer returns the deleted value.
         /// </summary>
         public static void DeleteObject(String key) {
+            _objectCache.Remove(key);
             IsolatedStorageSettings.ApplicationSettings.Remove(key);
         }
 

@@ -72,11 +72,11 @@ namespace ZaldeNo.SimpleFootball.WP7
 				Canvas.SetLeft(_drivePanel, 10 * fieldPixelsPerYard + adjustedYardLine * fieldPixelsPerYard);
 			}
 
-			_awayEndZoneRectangle.Fill = Game.Current.AwayTeam.TeamBrush;
-			_homeEndZoneRectangle.Fill = Game.Current.HomeTeam.TeamBrush;
+			_awayEndZoneRectangle.Fill = Game.Current.AwayTeam != null ? Game.Current.AwayTeam.TeamBrush : null;
+			_homeEndZoneRectangle.Fill = Game.Current.HomeTeam != null ? Game.Current.HomeTeam.TeamBrush : null;
 
-			_awayTextBlock.Text = Game.Current.AwayTeam.Name.ToUpper();
-			_homeTextBlock.Text = Game.Current.HomeTeam.Name.ToUpper();
+			_awayTextBlock.Text = Game.Current.AwayTeam != null ? Game.Current.AwayTeam.Name.ToUpper() : "AWAY";
+			_homeTextBlock.Text = Game.Current.HomeTeam != null ? Game.Current.HomeTeam.Name.ToUpper() : "HOME";
 
 			// The end-zone labels are centered using the rectangles' ActualHeight as their width,
 			// which assumes the rectangles are rotated in the XAML.

@@ -37,7 +37,7 @@ namespace ZaldeNo.SimpleFootball.WP7
 
             // Team logos are looked up by team name, so every team needs an image at
             // /Images/Teams/{Name}.png.
-            _awayImage.Source = new BitmapImage(new Uri(string.Format("/Images/Teams/{0}.png", Game.Current.AwayTeam.Name), UriKind.Relative));
+            _awayImage.Source = Game.Current.AwayTeam != null ? new BitmapImage(new Uri(string.Format("/Images/Teams/{0}.png", Game.Current.AwayTeam.Name), UriKind.Relative)) : null;
             _awayBallRectangle.Visibility = Game.Current.OffenseTeam == Game.Current.AwayTeam ? Visibility.Visible : Visibility.Collapsed;
             _awayTeamNameTextBlock.Text = Game.Current.AwayTeam != null ? Game.Current.AwayTeam.Name : "AWAY";
             _awayTeamScoreTextBlock.Text = Game.Current.AwayTeamScore.ToString();
@@ -45,7 +45,7 @@ namespace ZaldeNo.SimpleFootball.WP7
             _downTextBlock.Text = Game.Current.DownAndToGo;
             // SecondsLeft is split into minutes and zero-padded seconds, e.g. 125 shows as 2:05.
             _gameClockTextBlock.Text = string.Format("{0}:{1:00}", Game.Current.SecondsLeft / 60, Game.Current.SecondsLeft % 60);
-            _homeImage.Source = new BitmapImage(new Uri(string.Format("/Images/Teams/{0}.png", Game.Current.HomeTeam.Name), UriKind.Relative));
+            _homeImage.Source = Game.Current.HomeTeam != null ? new BitmapImage(new Uri(string.Format("/Images/Teams/{0}.png", Game.Current.HomeTeam.Name), UriKind.Relative)) : null;
             _homeBallRectangle.Visibility = Game.Current.OffenseTeam == Game.Current.HomeTeam ? Visibility.Visible : Visibility.Collapsed;
             _homeTeamNameTextBlock.Text = Game.Current.HomeTeam != null ? Game.Current.HomeTeam.Name : "HOME";
             _homeTeamScoreTextBlock.Text = Game.Current.HomeTeamScore.ToString();

@@ -8,14 +8,15 @@ using ZaldeNo.SimpleFootball.Engine;
 namespace ZaldeNo.SimpleFootball.Engine.Tests {
     public class StorageTests {
         [Fact]
-        public void DeleteObjectClearsStorageButNotTheCache() {
+        public void DeleteObjectClearsStorageAndTheCache() {
             IsolatedStorageHelper.SaveObject("DeletedKey", "kept");
             Assert.Equal("\"kept\"", IsolatedStorageSettings.ApplicationSettings["DeletedKey"]);
+            Assert.Equal("kept", IsolatedStorageHelper.GetObject<String>("DeletedKey"));
 
             IsolatedStorageHelper.DeleteObject("DeletedKey");
 
             Assert.False(IsolatedStorageSettings.ApplicationSettings.Contains("DeletedKey"));
-            Assert.Equal("kept", IsolatedStorageHelper.GetObject<String>("DeletedKey"));
+            Assert.Null(IsolatedStorageHelper.GetObject<String>("DeletedKey"));
         }
 
         [Fact]
