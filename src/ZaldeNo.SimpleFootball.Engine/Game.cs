@@ -463,7 +463,6 @@ namespace ZaldeNo.SimpleFootball.Engine
 
                 // roll determines actual outcome, rating shifts the probabilities
                 var roll = Utilities.Random.Next(0, touchdownRate + goodRate + play.AverageRate + noGainRate + badRate + turnoverRate);
-                var debug = string.Format(" - O{0} B{1} N{2} A{3} G{4} D{5} = {6}/{7}/{8}", turnoverRate, badRate, noGainRate, play.AverageRate, goodRate, touchdownRate, rating, roll, touchdownRate + goodRate + play.AverageRate + noGainRate + badRate + turnoverRate);
 
                 if (roll < turnoverRate)
                 {
