@@ -15,18 +15,14 @@ namespace ZaldeNo.SimpleFootball.Engine {
         /// </summary>
         public static T GetObject<T>(String key) {
             if (!_objectCache.ContainsKey(key)) {
-                T temp = default(T);
+                T value = default(T);
 
                 if (IsolatedStorageSettings.ApplicationSettings.Contains(key)) {
-                    String s = IsolatedStorageSettings.ApplicationSettings[key].ToString();
-                    temp = Deserialize<T>(s);
+                    String json = IsolatedStorageSettings.ApplicationSettings[key].ToString();
+                    value = Deserialize<T>(json);
                 }
 
-                if (_objectCache.ContainsKey(key)) {
-                    _objectCache[key] = temp;
-                } else {
-                    _objectCache.Add(key, temp);
-                }
+                _objectCache.Add(key, value);
             }
 
             // The cast throws if the key was cached under a different type.
@@ -40,9 +36,9 @@ namespace ZaldeNo.SimpleFootball.Engine {
         public static void SaveObject<T>(String key, T objectToSave) {
             _objectCache[key] = objectToSave;
 
-            string s = Serialize(objectToSave);
+            string json = Serialize(objectToSave);
             // Settings are kept in memory until the settings store is saved.
-            IsolatedStorageSettings.ApplicationSettings[key] = s;
+            IsolatedStorageSettings.ApplicationSettings[key] = json;
         }
 
         /// <summary>
